@@ -1,0 +1,9 @@
+namespace ShoppingCart.Entity
+{
+    public class StateModel
+    {
+        public int StateId { get; set; }
+        public string StateName { get; set; }
+        public int CountryId { get; set; }
+    }
+}

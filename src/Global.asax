@@ -1,0 +1,1 @@
+<%@ Application Inherits="ShoppingCartApplication.MvcApplication" Language="C#" %>
