@@ -45,7 +45,7 @@ namespace ShoppingCartApplication.Controllers
             {
                 List<SelectListItem> UserRoles = new List<SelectListItem>();
                 UserRoles.Add(new SelectListItem { Text = "Admin", Value = "1" });
-                UserRoles.Add(new SelectListItem { Text = "User", Value = "1" });
+                UserRoles.Add(new SelectListItem { Text = "User", Value = "2" });
                 ViewData["Role"] = UserRoles;
                 CountryBAL coutryBAL = new CountryBAL();
                 ViewData["CountryList"] = coutryBAL.GetCountry();
@@ -130,7 +130,7 @@ namespace ShoppingCartApplication.Controllers
                     useradminModel = useradmin.GetUserAdminById(id);
                     List<SelectListItem> UserRoles = new List<SelectListItem>();
                     UserRoles.Add(new SelectListItem { Text = "Admin", Value = "1" });
-                    UserRoles.Add(new SelectListItem { Text = "User", Value = "1" });
+                    UserRoles.Add(new SelectListItem { Text = "User", Value = "2" });
                     ViewData["Role"] = UserRoles;
                     ViewData["CountryList"] = coutryBAL.GetCountry();
                     ViewData["StateList"] = stateBAL.GetState(useradminModel.CountryId);
