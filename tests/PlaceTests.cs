@@ -12,9 +12,11 @@ namespace ShoppingCart.Tests
             HttpClient browser = Site.Admin();
             string name = Site.Unique(kind), renamed = Site.Unique(kind), parent = parentId.ToString();
             string add = kind + "/Insert" + kind + "/" + parent;
+            Assert.Contains("name=\"" + kind + "Name\"", browser.Get(add));
             Assert.Contains("<td>" + name + "</td>", browser.Post(add, kind + "Name", name, parentField, parent));
             Assert.Contains(kind + " is already present.", browser.Post(add, kind + "Name", name, parentField, parent));
             string id = Site.Sql("SELECT " + kind + "Id FROM " + kind + " WHERE " + kind + "Name = @p0", name).ToString();
+            Assert.Contains("value=\"" + name + "\"", browser.Get(kind + "/Update" + kind + "/" + id));
             string list = browser.Post(kind + "/Update" + kind + "/" + id, kind + "Id", id, kind + "Name", renamed, parentField, parent);
             Assert.Contains("<td>" + renamed + "</td>", list);
             Assert.DoesNotContain(name, list);

@@ -16,7 +16,8 @@ namespace ShoppingCart.Tests
         }
         private string Save(HttpClient browser, string path, int userId, string name, string email, int city)
         {
-            return browser.Post(path, "UserId", userId.ToString(), "Name", name, "Email", email, "Password", "secret", "Address", "1 Main Street", "RoleId", "2",
+            string role = Regex.Match(browser.Get(path), "value=\"(\\d+)\">User<").Groups[1].Value;
+            return browser.Post(path, "UserId", userId.ToString(), "Name", name, "Email", email, "Password", "secret", "Address", "1 Main Street", "RoleId", role,
                 "IsActive", "true", "CountryId", countryId.ToString(), "StateId", stateId.ToString(), "CityId", city.ToString());
         }
         [Fact]
