@@ -61,6 +61,10 @@ namespace ShoppingCartApplication.Controllers
         /// <returns></returns>
         public ActionResult UserAddress(string id)
         {
+            if (Session["UserAndRoleId"] == null)
+            {
+                return RedirectToAction("Index", "Login");
+            }
             int orderId;
             if (int.TryParse(id, out orderId))
             {
@@ -77,6 +81,10 @@ namespace ShoppingCartApplication.Controllers
         /// <returns></returns>
         public ActionResult ViewForPDF(String id)
         {
+            if (Session["UserAndRoleId"] == null)
+            {
+                return RedirectToAction("Index", "Login");
+            }
             int orderId;
             if (int.TryParse(id, out orderId))
             {
@@ -92,6 +100,10 @@ namespace ShoppingCartApplication.Controllers
         /// <returns></returns>
         public ActionResult DownloadActionAsPDF()
         {
+            if (Session["UserAndRoleId"] == null)
+            {
+                return RedirectToAction("Index", "Login");
+            }
             OrderController order = new OrderController();
             string orderId = Convert.ToString(Session["pdf"]);
             var thing = new ActionAsPdf("ViewForPDF", new { id = orderId })

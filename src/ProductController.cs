@@ -78,7 +78,7 @@ namespace ShoppingCartApplication.Controllers
                 {
                     ProductBAL productBAL = new ProductBAL();
                     string filename = Path.GetFileName(file.FileName);
-                    string fssextension = Path.GetExtension(file.FileName);
+                    string fssextension = Path.GetExtension(file.FileName).ToLowerInvariant();
                     if (fssextension != ".jpg" && fssextension != ".jpeg" && fssextension != ".png" && fssextension != ".gif")
                     {
                         TempData["ImageErrorMassage"] = "Upload only jpg,png,jpeg,gif files.";
@@ -156,7 +156,7 @@ namespace ShoppingCartApplication.Controllers
                     ProductBAL productBAL = new ProductBAL();
                     if (file != null)
                     {
-                        string fssextension = Path.GetExtension(file.FileName);
+                        string fssextension = Path.GetExtension(file.FileName).ToLowerInvariant();
                         if (fssextension != ".jpg" && fssextension != ".jpeg" && fssextension != ".png" && fssextension != ".gif")
                         {
                             TempData["ImageErrorMassage"] = "Upload only jpg,png,jpeg,gif files.";
@@ -164,7 +164,7 @@ namespace ShoppingCartApplication.Controllers
                         }
                         Guid NewGuid = Guid.NewGuid();
                         string productImage = NewGuid.ToString() + Path.GetExtension(file.FileName);
-                        string existingImageName = productModel.ProductImage;
+                        string existingImageName = Path.GetFileName(productModel.ProductImage);
                         string url = ConfigurationManager.AppSettings["ProductImages"].ToString();
                         productModel.ProductImage = productImage;
                         if (productBAL.UpdateProduct(productModel) > 0)

@@ -73,7 +73,7 @@ namespace ShoppingCartApplication.Controllers
                 }
                 else
                 {
-                    TempData["UserMassege"] = "User not inserted.";
+                    TempData["UserErrorMassege"] = "User not inserted.";
                 }
                 return RedirectToAction("Index", "UserAdmin");
             }

@@ -37,6 +37,11 @@ namespace ShoppingCart.Tests
             Assert.Equal("application/pdf", pdf.Content.Headers.ContentType.MediaType);
             Assert.Equal("attachment; filename=OrderInformation.pdf", pdf.Content.Headers.ContentDisposition.ToString());
             Assert.StartsWith("%PDF", pdf.Content.ReadAsStringAsync().Result);
+            browser.Get("Login/LogoutSession");
+            foreach (string path in new[] { "Order/UserAddress/" + newer, "Order/ViewForPDF/" + newer, "Order/DownloadActionAsPDF" })
+            {
+                Assert.Contains("name=\"Password\"", browser.Get(path));
+            }
         }
         [Fact]
         public void ViewOrderOfNoNumberShowsError()
