@@ -80,8 +80,7 @@ namespace ShoppingCartApplication.Controllers
             if (Session["UserAndRoleId"] != null)
             {
                 CityBAL cityBAL = new CityBAL();
-                CityModel city = new CityModel();
-                city = cityBAL.UpdateCity(id);
+                CityModel city = cityBAL.UpdateCity(id);
                 return View(city);
             }
             else
@@ -119,7 +118,6 @@ namespace ShoppingCartApplication.Controllers
             if (Session["UserAndRoleId"] != null)
             {
                 CityBAL cityBAL = new CityBAL();
-                CityModel city = new CityModel();
                 cityBAL.DeleteCity(Id);
                 return RedirectToAction("Index", "City", new { id = stat });
             }

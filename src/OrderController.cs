@@ -104,7 +104,6 @@ namespace ShoppingCartApplication.Controllers
             {
                 return RedirectToAction("Index", "Login");
             }
-            OrderController order = new OrderController();
             string orderId = Convert.ToString(Session["pdf"]);
             var thing = new ActionAsPdf("ViewForPDF", new { id = orderId })
             {

@@ -77,7 +77,6 @@ namespace ShoppingCartApplication.Controllers
                 if (Session["UserAndRoleId"] != null)
                 {
                     ProductBAL productBAL = new ProductBAL();
-                    string filename = Path.GetFileName(file.FileName);
                     string fssextension = Path.GetExtension(file.FileName).ToLowerInvariant();
                     if (fssextension != ".jpg" && fssextension != ".jpeg" && fssextension != ".png" && fssextension != ".gif")
                     {
@@ -87,7 +86,7 @@ namespace ShoppingCartApplication.Controllers
                     else if (productBAL.IsProductPresent(productModel))
                     {
                         string productImage = Guid.NewGuid().ToString() + Path.GetExtension(file.FileName);
-                        string url = ConfigurationManager.AppSettings["ProductImages"].ToString();
+                        string url = ConfigurationManager.AppSettings["ProductImages"];
                         productModel.ProductImage = productImage;
                         if (productBAL.InsertProduct(productModel) != 0)
                         {
@@ -162,10 +161,9 @@ namespace ShoppingCartApplication.Controllers
                             TempData["ImageErrorMassage"] = "Upload only jpg,png,jpeg,gif files.";
                             return RedirectToAction("UpdateProduct", "Product", new { id = productModel.ProductId });
                         }
-                        Guid NewGuid = Guid.NewGuid();
-                        string productImage = NewGuid.ToString() + Path.GetExtension(file.FileName);
+                        string productImage = Guid.NewGuid().ToString() + Path.GetExtension(file.FileName);
                         string existingImageName = Path.GetFileName(productModel.ProductImage);
-                        string url = ConfigurationManager.AppSettings["ProductImages"].ToString();
+                        string url = ConfigurationManager.AppSettings["ProductImages"];
                         productModel.ProductImage = productImage;
                         if (productBAL.UpdateProduct(productModel) > 0)
                         {
@@ -184,7 +182,7 @@ namespace ShoppingCartApplication.Controllers
                     else
                     {
                         string existingImageName = productModel.ProductImage;
-                        string url = ConfigurationManager.AppSettings["ProductImages"].ToString();
+                        string url = ConfigurationManager.AppSettings["ProductImages"];
                         if (productBAL.UpdateProduct(productModel) > 0)
                         {
                             if (System.IO.File.Exists(url + existingImageName))

@@ -97,8 +97,7 @@ namespace ShoppingCartApplication.Controllers
                 if (Session["UserAndRoleId"] != null)
                 {
                     StateBAL stateBAL = new StateBAL();
-                    StateModel state = new StateModel();
-                    state = stateBAL.UpdateState(id);
+                    StateModel state = stateBAL.UpdateState(id);
                     return View(state);
                 }
                 else
@@ -150,7 +149,6 @@ namespace ShoppingCartApplication.Controllers
                 if (Session["UserAndRoleId"] != null)
                 {
                     StateBAL stateBAL = new StateBAL();
-                    StateModel state = new StateModel();
                     stateBAL.DeleteState(Id);
                     TempData["stateMassege"] = "State has been deleted succesfully.";
                     return RedirectToAction("Index", "State", new { id = cntry });

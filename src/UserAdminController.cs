@@ -20,9 +20,6 @@ namespace ShoppingCartApplication.Controllers
                 if (Session["UserAndRoleId"] != null)
                 {
                     List<UserAdminModel> USeradmin = new UserAdminBAL().GetUserAdmin();
-                    LoginModel userIdRoleId = (LoginModel)Session["UserAndRoleId"];
-                    int userId = userIdRoleId.UserId;
-                    int RoleId = userIdRoleId.RoleId;
                     return View(USeradmin);
                 }
                 else
@@ -123,11 +120,10 @@ namespace ShoppingCartApplication.Controllers
                 if (Session["UserAndRoleId"] != null)
                 {
                     UserAdminBAL useradmin = new UserAdminBAL();
-                    UserAdminModel useradminModel = new UserAdminModel();
                     CountryBAL coutryBAL = new CountryBAL();
                     StateBAL stateBAL = new StateBAL();
                     CityBAL cityBAL = new CityBAL();
-                    useradminModel = useradmin.GetUserAdminById(id);
+                    UserAdminModel useradminModel = useradmin.GetUserAdminById(id);
                     List<SelectListItem> UserRoles = new List<SelectListItem>();
                     UserRoles.Add(new SelectListItem { Text = "Admin", Value = "1" });
                     UserRoles.Add(new SelectListItem { Text = "User", Value = "2" });
