@@ -105,11 +105,11 @@ namespace ShoppingCartApplication.Controllers
                 return RedirectToAction("Index", "Login");
             }
             string orderId = Convert.ToString(Session["pdf"]);
-            var thing = new ActionAsPdf("ViewForPDF", new { id = orderId })
+            var pdf = new ActionAsPdf("ViewForPDF", new { id = orderId })
             {
                 FileName = "OrderInformation.pdf"
             };
-            return thing;
+            return pdf;
         }
     }
 }

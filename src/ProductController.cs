@@ -77,8 +77,8 @@ namespace ShoppingCartApplication.Controllers
                 if (Session["UserAndRoleId"] != null)
                 {
                     ProductBAL productBAL = new ProductBAL();
-                    string fssextension = Path.GetExtension(file.FileName).ToLowerInvariant();
-                    if (fssextension != ".jpg" && fssextension != ".jpeg" && fssextension != ".png" && fssextension != ".gif")
+                    string fileExtension = Path.GetExtension(file.FileName).ToLowerInvariant();
+                    if (fileExtension != ".jpg" && fileExtension != ".jpeg" && fileExtension != ".png" && fileExtension != ".gif")
                     {
                         TempData["ImageErrorMassage"] = "Upload only jpg,png,jpeg,gif files.";
                         return RedirectToAction("InsertProduct", "Product", new { id = productModel.CategoryId });
@@ -155,8 +155,8 @@ namespace ShoppingCartApplication.Controllers
                     ProductBAL productBAL = new ProductBAL();
                     if (file != null)
                     {
-                        string fssextension = Path.GetExtension(file.FileName).ToLowerInvariant();
-                        if (fssextension != ".jpg" && fssextension != ".jpeg" && fssextension != ".png" && fssextension != ".gif")
+                        string fileExtension = Path.GetExtension(file.FileName).ToLowerInvariant();
+                        if (fileExtension != ".jpg" && fileExtension != ".jpeg" && fileExtension != ".png" && fileExtension != ".gif")
                         {
                             TempData["ImageErrorMassage"] = "Upload only jpg,png,jpeg,gif files.";
                             return RedirectToAction("UpdateProduct", "Product", new { id = productModel.ProductId });

@@ -19,8 +19,8 @@ namespace ShoppingCartApplication.Controllers
             {
                 if (Session["UserAndRoleId"] != null)
                 {
-                    List<UserAdminModel> USeradmin = new UserAdminBAL().GetUserAdmin();
-                    return View(USeradmin);
+                    List<UserAdminModel> userAdmins = new UserAdminBAL().GetUserAdmin();
+                    return View(userAdmins);
                 }
                 else
                 {
@@ -44,8 +44,8 @@ namespace ShoppingCartApplication.Controllers
                 UserRoles.Add(new SelectListItem { Text = "Admin", Value = "1" });
                 UserRoles.Add(new SelectListItem { Text = "User", Value = "2" });
                 ViewData["Role"] = UserRoles;
-                CountryBAL coutryBAL = new CountryBAL();
-                ViewData["CountryList"] = coutryBAL.GetCountry();
+                CountryBAL countryBAL = new CountryBAL();
+                ViewData["CountryList"] = countryBAL.GetCountry();
                 return View();
             }
             else
@@ -120,7 +120,7 @@ namespace ShoppingCartApplication.Controllers
                 if (Session["UserAndRoleId"] != null)
                 {
                     UserAdminBAL useradmin = new UserAdminBAL();
-                    CountryBAL coutryBAL = new CountryBAL();
+                    CountryBAL countryBAL = new CountryBAL();
                     StateBAL stateBAL = new StateBAL();
                     CityBAL cityBAL = new CityBAL();
                     UserAdminModel useradminModel = useradmin.GetUserAdminById(id);
@@ -128,7 +128,7 @@ namespace ShoppingCartApplication.Controllers
                     UserRoles.Add(new SelectListItem { Text = "Admin", Value = "1" });
                     UserRoles.Add(new SelectListItem { Text = "User", Value = "2" });
                     ViewData["Role"] = UserRoles;
-                    ViewData["CountryList"] = coutryBAL.GetCountry();
+                    ViewData["CountryList"] = countryBAL.GetCountry();
                     ViewData["StateList"] = stateBAL.GetState(useradminModel.CountryId);
                     ViewData["CityList"] = cityBAL.GetCity(useradminModel.StateId);
                     return View(useradminModel);
